@@ -7,6 +7,24 @@ namespace AlbumsCatalog
     using System.ServiceModel.DomainServices.Client.ApplicationServices;
 
     /// <summary>
+    /// The Silverlight application: registers the WebContext and shows MainPage at startup.
+    /// </summary>
+    public partial class App : Application
+    {
+        public App()
+        {
+            this.Startup += this.Application_Startup;
+            InitializeComponent();
+            this.ApplicationLifetimeObjects.Add(new WebContext());
+        }
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            this.RootVisual = new MainPage();
+        }
+    }
+
+    /// <summary>
     /// This is the application-wide context. The cast in Current assumes the registered
     /// WebContextBase instance is of this type.
     /// </summary>
