@@ -5,7 +5,6 @@ namespace System.ServiceModel.DomainServices.Client
     using System.ComponentModel.DataAnnotations;
     using System.Linq;
     using System.Reflection;
-    using System.Threading.Tasks;
 
     /// <summary>
     /// Base of the generated context: its entity sets, its queries, and loading them through its DomainClient.
