@@ -58,8 +58,9 @@ namespace System.ServiceModel.DomainServices.Client
         public LoadOperation<TEntity> Load<TEntity>(EntityQuery<TEntity> query, Action<LoadOperation<TEntity>> callback, object userState) where TEntity : Entity
         {
             var operation = new LoadOperation<TEntity>(callback, userState);
-            this.DomainClient.QueryAsync(query, this.EntityContainer.EntityTypes).ContinueWith(task =>
-                operation.Complete(task.IsFaulted ? new List<TEntity>() : this.Merge(task.Result), task.Exception?.GetBaseException()));
+            this.DomainClient.QueryAsync(query, this.EntityContainer.EntityTypes)
+                .ContinueWith(task => this.Merge(task.Result))
+                .ContinueWith(task => operation.Complete(task.IsFaulted ? new List<TEntity>() : task.Result, task.Exception?.GetBaseException()));
             return operation;
         }
 
