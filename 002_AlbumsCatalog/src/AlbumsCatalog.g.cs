@@ -225,7 +225,7 @@ namespace AlbumsCatalog.Web
         /// </summary>
         private bool FilterTracks(Track entity)
         {
-            return (((int?)(entity.AlbumId)) == this.AlbumId);
+            return (entity.AlbumId == this.AlbumId);
         }
         
         /// <summary>
@@ -731,7 +731,7 @@ namespace AlbumsCatalog.Web
         /// </summary>
         private bool FilterAlbum(Album entity)
         {
-            return (entity.AlbumId == ((int?)(this.AlbumId)));
+            return (entity.AlbumId == this.AlbumId);
         }
         
         /// <summary>

@@ -207,7 +207,7 @@ namespace AlbumsCatalog.Web
         {
             // Track.AlbumId is nullable, so both sides are compared as int?. A track with no album
             // never matches.
-            return (((int?)(entity.AlbumId)) == ((int?)(this.AlbumId)));
+            return (entity.AlbumId == this.AlbumId);
         }
     }
 
@@ -555,7 +555,7 @@ namespace AlbumsCatalog.Web
                     {
                         // The key is set before the reference so that the new album's FilterTracks
                         // accepts this track when Add runs.
-                        this.AlbumId = new Nullable<int>(value.AlbumId);
+                        this.AlbumId = value.AlbumId;
                     }
                     else
                     {
@@ -704,7 +704,7 @@ namespace AlbumsCatalog.Web
         {
             // An album whose AlbumId differs from this key never resolves, including when the key
             // is null.
-            return (this.AlbumId == ((int?)(entity.AlbumId)));
+            return (this.AlbumId == entity.AlbumId);
         }
     }
 }
