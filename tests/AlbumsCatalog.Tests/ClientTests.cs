@@ -8,7 +8,7 @@ namespace AlbumsCatalog.Tests
     using Xunit;
 
     /// <summary>
-    /// The client's jobs that need no server: associations, validation, WebContext and the HelloWorld result.
+    /// What the client does with no server: associations, validation, WebContext and the HelloWorld result.
     /// </summary>
     public class ClientTests
     {

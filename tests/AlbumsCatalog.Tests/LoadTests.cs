@@ -11,7 +11,7 @@ namespace AlbumsCatalog.Tests
     using Xunit;
 
     /// <summary>
-    /// The jobs that load from the web server, through AlbumsDomainContext as the page creates it.
+    /// Loads from the web server, through AlbumsDomainContext as the page creates it.
     /// </summary>
     public class LoadTests : IClassFixture<WebServer>
     {
