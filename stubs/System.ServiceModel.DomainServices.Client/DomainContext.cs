@@ -73,7 +73,8 @@ namespace System.ServiceModel.DomainServices.Client
             {
                 this.EntityContainer.GetEntitySet(included.GetType()).Merge(included);
             }
-            return result.RootResults.Select(entity => (TEntity)this.EntityContainer.GetEntitySet(typeof(TEntity)).Merge(entity)).ToList();
+            EntitySet<TEntity> entitySet = this.EntityContainer.GetEntitySet<TEntity>();
+            return result.RootResults.Select(entity => (TEntity)entitySet.Merge(entity)).ToList();
         }
     }
 

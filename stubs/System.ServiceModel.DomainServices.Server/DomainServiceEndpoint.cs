@@ -69,7 +69,8 @@ namespace System.ServiceModel.DomainServices.Hosting
         private static IEnumerable<object> Included(object entity)
         {
             return entity.GetType().GetProperties().Where(property => property.IsDefined(typeof(IncludeAttribute), true))
-                .SelectMany(property => property.GetValue(entity) is IEnumerable many ? many.Cast<object>() : new[] { property.GetValue(entity) })
+                .Select(property => property.GetValue(entity))
+                .SelectMany(value => value is IEnumerable many ? many.Cast<object>() : new[] { value })
                 .Where(related => related != null);
         }
 
